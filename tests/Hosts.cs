@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
@@ -22,6 +23,7 @@ namespace Tests
 	public class Hosts : IDisposable
 	{
 		public const string FlowURL = "http://127.0.0.1:8091";
+		const string Database = "server=127.0.0.1;port=3306;user id=flow;password=flowpass;database=flowtest";
 		public static readonly string FlowDir = NewDir();
 		public static readonly string UpdatesDir = NewDir();
 		/// <summary>
@@ -73,7 +75,7 @@ namespace Tests
 
 		public static void Sql(string sql)
 		{
-			using (MySqlConnection conn = new MySqlConnection("server=127.0.0.1;port=3306;user id=flow;password=flowpass;database=flowtest"))
+			using (MySqlConnection conn = new MySqlConnection(Database))
 			{
 				conn.Open();
 				new MySqlCommand(sql, conn).ExecuteNonQuery();
@@ -85,12 +87,12 @@ namespace Tests
 		/// </summary>
 		public static string[] Rows(string sql)
 		{
-			using (MySqlConnection conn = new MySqlConnection("server=127.0.0.1;port=3306;user id=flow;password=flowpass;database=flowtest"))
+			using (MySqlConnection conn = new MySqlConnection(Database))
 			{
 				conn.Open();
 				using (MySqlDataReader reader = new MySqlCommand(sql, conn).ExecuteReader())
 				{
-					var rows = new System.Collections.Generic.List<string>();
+					List<string> rows = new List<string>();
 					while (reader.Read())
 					{
 						rows.Add(string.Join("|", Enumerable.Range(0, reader.FieldCount).Select(i => reader.IsDBNull(i) ? "null" : Convert.ToString(reader.GetValue(i)))));
