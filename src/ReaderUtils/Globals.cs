@@ -47,7 +47,6 @@ namespace ReaderUtils
 					case "MySQLServer": MySQLServer = value; break;
 					case "DatabaseName": DatabaseName = value; break;
 					case "MySQLUserid": MySQLUserid = value; break;
-					
 					case "MySQLPassword": MySQLPassword = value; break;
 					case "MySQLPort": MySQLPort = value; break;
 					case "flowURL": flowURL = value; break;
