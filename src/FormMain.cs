@@ -461,12 +461,15 @@ namespace dummyReader
 					map.hub = reader.GetString(4);
 
 					// The key is the hub name and event name joined by a colon. It doubles as the
-					// combo text used for lookup in buttonSync_Click. Dictionary.Add throws on a
-					// repeated key, which stops filling the list at that row.
+					// combo text used for lookup in buttonSync_Click. If a key repeats, as for an
+					// event mapped from two flow instances, the first row read wins.
 					string key = map.hub + ":" + map.eventName;
-					maps.Add(key, map);
+					if (!maps.ContainsKey(key))
+					{
+						maps.Add(key, map);
 
-					comboBoxElectionEvents.Items.Add(key);
+						comboBoxElectionEvents.Items.Add(key);
+					}
 				}
 			}
 
@@ -510,8 +513,7 @@ namespace dummyReader
 					{
 						Contest contest = new Contest();
 						// The explicit XElement casts to int and bool throw when the element is
-						// missing. The catch below then ends parsing, and only the contests and
-						// choices read before that point are used.
+						// missing. The catch below then ends the sync before anything is written.
 						contest.datafeedID = (int)elemContest.Element("Id");
 						contest.notes = (string)elemContest.Element("Notes");
 						contest.positions = (int)elemContest.Element("Positions");
@@ -590,6 +592,9 @@ namespace dummyReader
 				catch (Exception e2)
 				{
 					ErrorLog.Log(ErrorLogType.Error, e2.Message);
+					MessageBox.Show("Could not read election event: " + e2.Message);
+					Cursor = Cursors.Default;
+					return;
 				}
 			}
 
@@ -715,11 +720,13 @@ namespace dummyReader
 			}
 
 			// Make the updates
+			string result = "Election event has been synchronized";
 			try
 			{
 				// Errors on a single choice are caught inside the loop so the other changes still
 				// commit. Any exception that reaches the outer catch skips Commit, and disposing
-				// the uncommitted transaction rolls back everything written so far.
+				// the uncommitted transaction rolls back everything written so far; the user is
+				// told so.
 				using (MySqlTransaction tran = m_dbConn.BeginTransaction())
 				{
 					foreach (Contest c in contestList)
@@ -845,11 +852,12 @@ namespace dummyReader
 			catch (Exception e2)
 			{
 				ErrorLog.Log(ErrorLogType.Error, e2.Message);
+				result = "Could not synchronize election event: " + e2.Message;
 			}
 
 			DBDisconnect();
 
-			MessageBox.Show("Election event has been synchronized");
+			MessageBox.Show(result);
 
 			Cursor = Cursors.Default;
 		}

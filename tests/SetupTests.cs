@@ -25,7 +25,8 @@ namespace Tests
 		[Fact]
 		public void Start_ListsHubAndGlobalEventsWithAGreenLight()
 		{
-			Hosts.Reset(Maps);
+			// Event 7 is mapped from a second instance too, which gives its key twice.
+			Hosts.Reset(Maps + "INSERT INTO flow_instance VALUES (2, 'http://127.0.0.1:8093'); INSERT INTO flow_map VALUES (2, 71, 7, 'electionevent');");
 			App.Prefs();
 			string logs = Directory.CreateDirectory(Path.Combine(Globals.dataDir, "logs")).FullName;
 			string oldLog = Path.Combine(logs, "old.log");

@@ -123,6 +123,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Sync_AnUnreadableFeedOrAFailingUpdate_SaysSoAndChangesNothing()
+		{
+			Hosts.Reset(Event + "INSERT INTO elc_area VALUES (1, 'Area', 'A', NULL); INSERT INTO elc_contest VALUES (11, 7, 1, 1, NULL, '101');");
+
+			// The contest is read before its choice, which lacks its HeadShot.
+			Assert.StartsWith("Could not read election event: ", Sync(Contest(101, 2, "Two seats", "", "<Choice><Id>1001</Id><Acclaimed>false</Acclaimed><Incumbent>false</Incumbent></Choice>")));
+			// The contest is updated before its area, whose missing name can't be written.
+			Assert.StartsWith("Could not synchronize election event: ", Sync(Contest(101, 2, "Two seats", "<Area><NameShort>A</NameShort></Area>")));
+			Assert.Equal(new[] { "11|1|null" }, Hosts.Rows("SELECT ID, positions, notes FROM elc_contest"));
+		}
+
+		[Fact]
 		public void Sync_DatabaseDown_SaysItCouldNotConnect()
 		{
 			Hosts.Reset(Event);
