@@ -6,8 +6,8 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// Jobs 7, 8 and 10 to 14: the Help menu and the status bar, with the update service stand-in
-	/// serving this program's record.
+	/// The Help menu and the status bar, with the update service stand-in serving this
+	/// program's record.
 	/// </summary>
 	[Collection("Hosts")]
 	public class HelpTests

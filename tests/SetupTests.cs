@@ -7,7 +7,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// Jobs 1 to 4 and 15: the start, Setup's buttons, the preferences and File › Exit.
+	/// The start, Setup's buttons, the preferences and File › Exit.
 	/// </summary>
 	[Collection("Hosts")]
 	public class SetupTests

@@ -6,8 +6,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// Jobs 5 and 6: Run › Refresh and Run › Sync, against the feed that the Flow instance
-	/// stand-in serves.
+	/// Run › Refresh and Run › Sync, against the feed that the Flow instance stand-in serves.
 	/// </summary>
 	[Collection("Hosts")]
 	public class SyncTests
