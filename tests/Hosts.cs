@@ -35,7 +35,7 @@ namespace Tests
 
 		public Hosts()
 		{
-			m_servers = new Process[] { Serve(FlowDir, 8091), Serve(UpdatesDir, new Uri(Setting("UpdateServiceURL")).Port) };
+			m_servers = new Process[] { Serve(FlowDir, new Uri(FlowURL).Port), Serve(UpdatesDir, new Uri(Setting("UpdateServiceURL")).Port) };
 		}
 
 		public void Dispose()
